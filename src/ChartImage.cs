@@ -164,6 +164,37 @@ namespace Smarcha
             this.Add(_em);
             this.blSaved = false;
         }
+        /// <summary>
+        /// One step towards the front or the back of the drawing order; the neighbours swap their
+        /// iZ too, so SortElement keeps the new order.
+        /// </summary>
+        public void MoveUp(ElementModel _em)
+        {
+            int i = this.alElementShown.IndexOf(_em);
+            if (i >= 0 && i < this.alElementShown.Count - 1)
+            {
+                this.Swap(i, i + 1);
+            }
+        }
+        public void MoveDown(ElementModel _em)
+        {
+            int i = this.alElementShown.IndexOf(_em);
+            if (i > 0)
+            {
+                this.Swap(i, i - 1);
+            }
+        }
+        private void Swap(int _i, int _j)
+        {
+            ElementModel em = (ElementModel)this.alElementShown[_i];
+            ElementModel emx = (ElementModel)this.alElementShown[_j];
+            this.alElementShown[_i] = emx;
+            this.alElementShown[_j] = em;
+            int iZ = em.iZ;
+            em.SetZ(emx.iZ);
+            emx.SetZ(iZ);
+            this.blSaved = false;
+        }
         public void Add(ElementModel _em)
         {
             if(_em != null)
@@ -470,6 +501,7 @@ namespace Smarcha
             Metafile mFile;
 
             mFile = new Metafile(_filename, h, recVg, MetafileFrameUnit.Pixel);
+            grp.ReleaseHdc(h);
 
             Graphics tmpGrp = Graphics.FromImage(mFile);
             
@@ -499,6 +531,16 @@ namespace Smarcha
                 if (em.blHighlight && em.strText != "")
                 {
                     em.SetFont(_size);
+                }
+            }
+        }
+        public void SetFontColor(Color _clr)
+        {
+            foreach (ElementModel em in this.alElementShown)
+            {
+                if (em.blHighlight && em.strText != "")
+                {
+                    em.clrFont = _clr;
                 }
             }
         }

@@ -51,7 +51,7 @@ namespace Smarcha
         public override void CopySerializedAttributeFrom(ElementModel _em)
         {
             base.CopySerializedAttributeFrom(_em);
-            eleArrow.CopySerializedAttributeFrom(((ElementGeneralization)_em).eleArrow);
+            eleArrow.CopySerializedAttributeFrom(((ElementMessage)_em).eleArrow);
         }
 
 

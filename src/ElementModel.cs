@@ -35,6 +35,8 @@ namespace Smarcha
         /// rotation handle 16 pixels above point 1.
         /// </summary>
         public PointF[] pPos;                
+        public const int POS_LEFT_UP = 0, POS_UP = 1, POS_RIGHT_UP = 2, POS_RIGHT = 3, POS_RIGHT_DOWN = 4,
+            POS_DOWN = 5, POS_LEFT_DOWN = 6, POS_LEFT = 7, POS_MID = 8, POS_TEXT = 9;
         /// <summary>
         /// Copy of pPos with Glb.SHADOW_OFFSET added to both X and Y of every point.
         /// </summary>
@@ -82,6 +84,7 @@ namespace Smarcha
         public double fDiffAngle;          
         public double fArc;                
         public Font fntFont;                 
+        public Color clrFont = Color.Purple;
         public Bitmap imgSelf;               
         /// <summary>
         /// Either the literal "none", which makes Show draw the shaded outline, or a path that
@@ -229,6 +232,7 @@ namespace Smarcha
             clrBrhMainDark = _em.clrBrhMainDark;
             strText = _em.strText;
             fntFont = _em.fntFont;
+            clrFont = _em.clrFont;
             fAngle = _em.fAngle;
             SetRegionAndHandler();
         }
@@ -871,7 +875,7 @@ namespace Smarcha
             _g.RotateTransform(Convert.ToSingle(fAngle) * (-1.0F));
             _g.TranslateTransform(
                 (-1.0F) * pPos[8].X, (-1.0F) * pPos[8].Y);
-            _g.DrawString(strText, fntFont, Brushes.Purple, recText);
+            _g.DrawString(strText, fntFont, new SolidBrush(clrFont), recText);
             _g.ResetTransform();
         }
         public virtual void ShowShinning(Graphics _g)

@@ -90,7 +90,7 @@ namespace Smarcha
                     // about the shape's centre rather than about the origin; the angle is negated
                     // before rotating.
                     gSelf.TranslateTransform(pPos[8].X, pPos[8].Y);
-                    gSelf.RotateTransform(fAngle * -1);
+                    gSelf.RotateTransform((float)fAngle * -1F);
                     gSelf.TranslateTransform(-pPos[8].X, -pPos[8].Y);
                     //shadow
                     gSelf.FillRegion(Glb.BRH_SHADOW, rgnShadow);
@@ -108,7 +108,7 @@ namespace Smarcha
                 else
                 {
                     gSelf.TranslateTransform(pPos[8].X, pPos[8].Y);
-                    gSelf.RotateTransform(fAngle * -1);
+                    gSelf.RotateTransform((float)fAngle * -1F);
                     gSelf.TranslateTransform(-pPos[8].X, -pPos[8].Y);
                     // With an image indicator, imgSelf is stretched over the bounds of
                     // rgnShapeBound under the same rotation, and no shadow or outline is drawn.

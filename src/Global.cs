@@ -122,7 +122,7 @@ namespace Smarcha
 			Microsoft.Win32.RegistryKey DBMyKey = null;
 			foreach (String subkeyname in SubKeyNames)
 			{
-				if (subkeyname.EndsWith("Dbpath1"))
+				if (subkeyname.EndsWith("Dbpath1", StringComparison.OrdinalIgnoreCase))
 				{
 					NotContains = false;
 					break;

@@ -482,7 +482,20 @@ namespace Smarcha
         /// <param name="e"></param>
         private void moveUpToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (eleCurrent != null)
+            {
+                ciImg.MoveUp(eleCurrent);
+                picMain.Invalidate();
+            }
+        }
 
+        private void moveDownToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (eleCurrent != null)
+            {
+                ciImg.MoveDown(eleCurrent);
+                picMain.Invalidate();
+            }
         }
        
 
@@ -2093,7 +2106,7 @@ namespace Smarcha
 
         private void tsDDBFont_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (ciImg != null)
+            if (ciImg != null && tsDDBFont.SelectedItem != null)
             {
                 ciImg.SetFont(tsDDBFont.SelectedItem.ToString());
             }
@@ -2102,7 +2115,7 @@ namespace Smarcha
 
         private void tsDDBSize_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (ciImg != null)
+            if (ciImg != null && tsDDBSize.SelectedItem != null)
             {
                 ciImg.SetFont(Convert.ToInt32(tsDDBSize.SelectedItem.ToString()));
             }
@@ -2125,7 +2138,11 @@ namespace Smarcha
 
         private void tsbFontColor_Click(object sender, EventArgs e)
         {
-            clrDlg.ShowDialog();
+            if (clrDlg.ShowDialog() == DialogResult.OK && ciImg != null)
+            {
+                ciImg.SetFontColor(clrDlg.Color);
+            }
+            picMain.Invalidate();
         }
         #region font format ctrl
         private void tsbBold_Click(object sender, EventArgs e)
@@ -2919,6 +2936,7 @@ namespace Smarcha
             // 
             resources.ApplyResources(this.moveDownToolStripMenuItem, "moveDownToolStripMenuItem");
             this.moveDownToolStripMenuItem.Name = "moveDownToolStripMenuItem";
+            this.moveDownToolStripMenuItem.Click += new System.EventHandler(this.moveDownToolStripMenuItem_Click);
             // 
             // tmAd
             // 

@@ -1,8 +1,8 @@
 /*
  * Dialog for the chart size. The constructor fills the boxes from the owner's ciImg, and OK parses
  * both as integers and passes them to the owner's TrimChart. Default only refills the boxes from
- * Glb.PIC_WIDTH and Glb.PIC_HEIGHT without applying them. OK and Cancel hide the form rather than
- * close it, so the same instance can be shown again.
+ * Glb.PIC_WIDTH and Glb.PIC_HEIGHT without applying them. OK and Cancel end the dialog by setting
+ * DialogResult, which hides the form rather than closing it, so the same instance can be shown again.
  */
 using System;
 using System.Drawing;
@@ -174,7 +174,7 @@ namespace Smarcha
 				// unchanged. This covers a parse failure such as "abc" or "800.5" as well as one
 				// thrown by TrimChart.
 				this.wndMain.TrimChart(Convert.ToInt32(this.txtWidth.Text) ,Convert.ToInt32(this.txtHeight.Text) ,this.wndMain.ciImg);
-				Hide();
+				this.DialogResult = DialogResult.OK;
 			}
 			catch(Exception)
 			{
@@ -185,7 +185,7 @@ namespace Smarcha
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
-			this.Hide();
+			this.DialogResult = DialogResult.Cancel;
 		}
 
 		private void btnDefault_Click(object sender, System.EventArgs e)
