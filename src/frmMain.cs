@@ -1283,8 +1283,11 @@ namespace Smarcha
                 eleCurrent.SetPosition(8, pPicOnUp);
                 ciImg.Add(eleCurrent);
                 ciImg.SortElement();
+                SetStatus(Glb.Status.Selected);
             }
-            SetStatus(Glb.Status.Idle);
+            else
+                SetStatus(Glb.Status.Idle);
+            DispProperty(eleCurrent);
             picMain.Invalidate(true);
         }
         #endregion
