@@ -57,21 +57,26 @@ namespace Smarcha
             ps2 = new PointF(ps0.X + fSmall, ps1.Y + fDistance);
             grpSmall.Reset();
             // The path walks the tab outline back to p0 and on to p1 again, so its top edge is
-            // drawn as a closed run of lines.
+            // drawn as a closed run of lines. Each figure is closed as well: libgdiplus loses the
+            // inside of open figures when their regions are unioned below.
             grpSmall.AddLines(new PointF[] { p0, p1, p2, pPos[0], p0, p1 });
+            grpSmall.CloseFigure();
             grpSmallShadow.Reset();
             grpSmallShadow.AddLines(new PointF[] { ps0, ps1, ps2, pShadow[0], ps0, ps1 });
+            grpSmallShadow.CloseFigure();
             rgnSmall = new System.Drawing.Region(grpSmall);
             rgnSmallShadow = new System.Drawing.Region(grpSmallShadow);
             //large part
             grpShape.Reset();
             grpShape.AddLines(new PointF[] { pPos[0], pPos[2], pPos[4], pPos[6], pPos[0] });
+            grpShape.CloseFigure();
             rgnShape = new System.Drawing.Region(grpShape); 
             // Unioning the tab into the body region makes the fill and the hit area cover both
             // parts.
             rgnShape.Union(rgnSmall);
             grpShadow.Reset();
             grpShadow.AddLines(new PointF[] { pShadow[0], pShadow[2], pShadow[4], pShadow[6], pShadow[0], new PointF(pShadow[0].X, pShadow[0].Y - fDistance) });
+            grpShadow.CloseFigure();
             rgnShadow = new System.Drawing.Region(grpShadow);
             rgnShadow.Union(rgnSmallShadow);
         }
