@@ -107,7 +107,7 @@ namespace Smarcha.Tests
         [Fact]
         public void PicturesCarryTheWatermarkOnlyWhileUnregistered()
         {
-            string file = Path.Combine(Path.GetTempPath(), "smarcha-picture.png");
+            string file = Path.Combine(Path.GetTempPath(), "smarcha-watermark.png");
             ChartImage ci = new ChartImage(300, 100);
             bool registered = Glb.IsRegistered;
             try

@@ -6,6 +6,18 @@ namespace Smarcha.Tests
 {
     public class StartAndTrialTests
     {
+        private static Registration TrialStartedDaysAgo(int days)
+        {
+            Editor.ClearTrialKey();
+            Registration reg = new Registration();
+            reg.RegisterWhenFirstRun();
+            DateTime start = DateTime.Now.AddDays(-days);
+            Editor.TrialKey().SetValue("General", start.Year - 2000);
+            Editor.TrialKey().SetValue("Specific", start.Month);
+            Editor.TrialKey().SetValue("Detail", start.Day);
+            return reg;
+        }
+
         [Fact]
         public void FirstStartStoresTrialKeyAndLaterShowsMainWindowWithAds()
         {
@@ -22,13 +34,7 @@ namespace Smarcha.Tests
         [Fact]
         public void LaterRunsKeepTheStoredDateSoTheTrialCountsDown()
         {
-            Editor.ClearTrialKey();
-            Registration reg = new Registration();
-            reg.RegisterWhenFirstRun();
-            DateTime start = DateTime.Now.AddDays(-10);
-            Editor.TrialKey().SetValue("General", start.Year - 2000);
-            Editor.TrialKey().SetValue("Specific", start.Month);
-            Editor.TrialKey().SetValue("Detail", start.Day);
+            Registration reg = TrialStartedDaysAgo(10);
 
             reg.RegisterWhenFirstRun();
 
@@ -39,13 +45,7 @@ namespace Smarcha.Tests
         [Fact]
         public void AnExpiredTrialIsMarkedAndStaysUnregistered()
         {
-            Editor.ClearTrialKey();
-            Registration reg = new Registration();
-            reg.RegisterWhenFirstRun();
-            DateTime start = DateTime.Now.AddDays(-16);
-            Editor.TrialKey().SetValue("General", start.Year - 2000);
-            Editor.TrialKey().SetValue("Specific", start.Month);
-            Editor.TrialKey().SetValue("Detail", start.Day);
+            Registration reg = TrialStartedDaysAgo(16);
 
             Assert.False(reg.IsWithinTrial());
             Assert.Equal("-1", Editor.TrialKey().GetValue("R"));
