@@ -175,8 +175,10 @@ namespace Smarcha
 		}
 		private void button1_Click(object sender, System.EventArgs e)
 		{
-			// Ends the whole application, not only this dialog.
-			Application.Exit();
+			// Ends the whole application, not only this dialog. The dialog runs inside the main
+			// form's Load, before its message loop, where Mono's Application.Exit ends only the
+			// dialog's loop and leaves the program running without a window.
+			Environment.Exit(0);
 		}
 
 		private void button2_Click(object sender, System.EventArgs e)
