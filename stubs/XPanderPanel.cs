@@ -67,13 +67,7 @@ namespace BSE.Windows.Forms
                     e.Graphics.FillRectangle(brush, caption);
                 }
             }
-            int left = 4;
-            if (Image != null)
-            {
-                e.Graphics.DrawImage(Image, left, (CaptionHeight - Image.Height) / 2);
-                left += Image.Width + 4;
-            }
-            TextRenderer.DrawText(e.Graphics, Text, CaptionFont, new Rectangle(left, 0, Width - left, CaptionHeight), CaptionForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            TextRenderer.DrawText(e.Graphics, Text, CaptionFont, new Rectangle(4, 0, Width - 4, CaptionHeight), CaptionForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             base.OnPaint(e);
         }
 

@@ -42,12 +42,6 @@ namespace BSE.Windows.Forms
             }
         }
 
-        protected override void OnControlRemoved(ControlEventArgs e)
-        {
-            base.OnControlRemoved(e);
-            panels.Remove(e.Control as XPanderPanel);
-        }
-
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
