@@ -365,6 +365,8 @@ namespace Smarcha
             resources.ApplyResources(mnuCtxEdittext, "mnuCtxEdittext");
             resources.ApplyResources(mnuCtxBringtofront, "mnuCtxBringtofront");
             resources.ApplyResources(mnuCtxSendtoback, "mnuCtxSendtoback");
+            resources.ApplyResources(moveUpToolStripMenuItem, "moveUpToolStripMenuItem");
+            resources.ApplyResources(moveDownToolStripMenuItem, "moveDownToolStripMenuItem");
             resources.ApplyResources(groupBox2, "groupBox2");
             resources.ApplyResources(groupBox1, "groupBox1");
             resources.ApplyResources(txtY, "txtY");
@@ -777,7 +779,7 @@ namespace Smarcha
 
         private void xpp0_MouseUp(object sender, MouseEventArgs e)
         {
-            if (staPresent == Glb.Status.Idle)
+            if (staPresent != Glb.Status.MoveIntoMain)
             {
                 return;
             }
@@ -1269,7 +1271,7 @@ namespace Smarcha
 
         private void xpp2_MouseUp(object sender, MouseEventArgs e)
         {
-            if (staPresent == Glb.Status.Idle)
+            if (staPresent != Glb.Status.MoveIntoMain)
             {
                 return;
             }
@@ -1499,7 +1501,7 @@ namespace Smarcha
 
         private void xpp1_MouseUp(object sender, MouseEventArgs e)
         {
-            if (staPresent == Glb.Status.Idle)
+            if (staPresent != Glb.Status.MoveIntoMain)
             {
                 return;
             }

@@ -20,6 +20,13 @@ namespace Smarcha.Tests
                 Assert.True(em.blHighlight);
                 Assert.Equal(new PointF(200, 150), em.pPos[8]);
                 Assert.Equal("80", Editor.Get<TextBox>(main, "txtW").Text);
+
+                Control panel = Editor.Get<Control>(main, "xpp1");
+                Editor.Call(main, "xpp1_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, 1, panel.Height - 2, 0));
+                Point up = panel.PointToClient(Editor.Get<Control>(main, "picMain").PointToScreen(new Point(300, 300)));
+                Editor.Call(main, "xpp1_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, up.X, up.Y, 0));
+                Assert.Single(main.ciImg.alElementShown);
+                Assert.Equal(new PointF(200, 150), em.pPos[8]);
             }
         }
 

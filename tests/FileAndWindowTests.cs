@@ -87,6 +87,7 @@ namespace Smarcha.Tests
             {
                 Editor.Click(main, "mnuToolLanCn");
                 Assert.Equal("文件(&F)", Editor.Get<ToolStripMenuItem>(main, "mnuFile").Text);
+                Assert.Equal("上移一层(&U)", Editor.Get<ToolStripMenuItem>(main, "moveUpToolStripMenuItem").Text);
                 Assert.True(Editor.Get<ToolStripMenuItem>(main, "mnuToolLanCn").Checked);
                 Assert.Equal("zh-CN", Editor.TrialKey().GetValue("CUL"));
                 using (frmMain next = new frmMain())
