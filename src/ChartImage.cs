@@ -121,7 +121,7 @@ namespace Smarcha
                 emx = null;
                 foreach (ElementModel em in this.alElementShown)
                 {
-                    if (em.iZ < iZ)
+                    if (emx == null || em.iZ < iZ)
                     {
                         iZ = em.iZ;
                         emx = em;
@@ -152,6 +152,12 @@ namespace Smarcha
             }
             this.Delete(_em);
             this.Insert(0, _em);
+            // Depths are renumbered in drawing order, so hit testing and SortElement see the
+            // element at the back too.
+            for (int i = 0; i < this.alElementShown.Count; ++i)
+            {
+                ((ElementModel)this.alElementShown[i]).SetZ((i + 1) * Glb.INC_Z);
+            }
             this.blSaved = false;
         }
         public void BringToFront(ElementModel _em)
@@ -344,6 +350,7 @@ namespace Smarcha
                     this.alElementShown.RemoveAt(i);
                 }
             }
+            this.blSaved = false;
         }
         public ArrayList FindHighlightedIndex()
         {
@@ -396,8 +403,11 @@ namespace Smarcha
         public int Paste()
         {
             int iN = 0;
-            foreach (ElementModel em in this.alClipboard)
+            ElementModel em;
+            foreach (ElementModel emc in this.alClipboard)
             {
+                em = Glb.CreateElement(emc.strName, emc.strCategory, emc.imgIndicator);
+                em.CopyAttributeFrom(emc);
                 em.SetPosition(8, new PointF(fWidth / 2f, fHeight / 2f));
                 this.Add(em);
                 ++iN;
@@ -417,7 +427,7 @@ namespace Smarcha
         }
         public void Save(string _filename)
         {
-            string sExt = _filename.Substring(_filename.Length - 3);
+            string sExt = Path.GetExtension(_filename).TrimStart('.').ToLower();
             switch (sExt)
             {
                 case "smc":
@@ -436,49 +446,49 @@ namespace Smarcha
         {
             try
             {
-                FileStream fs = new FileStream(_filename, FileMode.Create);
-                SoapFormatter sf = new SoapFormatter();
-                sf.Serialize(fs, this);
-                fs.Close();
+                using (FileStream fs = new FileStream(_filename, FileMode.Create))
+                {
+                    SoapFormatter sf = new SoapFormatter();
+                    sf.Serialize(fs, this);
+                }
+                this.blSaved = true;
             }
             catch (Exception exc)
             {
                 Debug.PrintInfo(exc.Message);
             }
-            this.blSaved = true;
         }
         public bool SaveMisc(String filePath, string _ext)
         {
             ImageFormat imgformat;
-            Image bmp;
-            Graphics g;
             try
             {
-                bmp = new Bitmap(this.fWidth, this.fHeight); // to be saved
-                g = Graphics.FromImage(bmp);
-
-                switch (_ext)
+                using (Image bmp = new Bitmap(this.fWidth, this.fHeight)) // to be saved
+                using (Graphics g = Graphics.FromImage(bmp))
                 {
-                    case "jpg":
-                        imgformat = ImageFormat.Jpeg;
-                        break;
-                    case "gif":
-                        imgformat = ImageFormat.Gif;
-                        break;
-                    case "png":
-                        imgformat = ImageFormat.Png;
-                        break;
-                    default:
-                        imgformat = ImageFormat.Bmp;
-                        break;
-                }
+                    switch (_ext)
+                    {
+                        case "jpg":
+                        case "jpeg":
+                            imgformat = ImageFormat.Jpeg;
+                            break;
+                        case "gif":
+                            imgformat = ImageFormat.Gif;
+                            break;
+                        case "png":
+                            imgformat = ImageFormat.Png;
+                            break;
+                        default:
+                            imgformat = ImageFormat.Bmp;
+                            break;
+                    }
 
-                g.FillRectangle(Glb.BRH_WHITE, new Rectangle(0, 0, this.fWidth, this.fHeight));
-                this.ShowAllElement(g, false);
-                this.DrawWatermark(g);
-                
-                bmp.Save(filePath, imgformat);
-                g.Dispose();
+                    this.DrawBg(g);
+                    this.ShowAllElement(g, false);
+                    this.DrawWatermark(g);
+
+                    bmp.Save(filePath, imgformat);
+                }
                 return true;
             }
             catch(Exception exc)
@@ -502,10 +512,12 @@ namespace Smarcha
 
             mFile = new Metafile(_filename, h, recVg, MetafileFrameUnit.Pixel);
             grp.ReleaseHdc(h);
+            grp.Dispose();
+            img.Dispose();
 
             Graphics tmpGrp = Graphics.FromImage(mFile);
             
-            tmpGrp.FillRectangle(Glb.BRH_WHITE, new Rectangle(0, 0, this.fWidth, this.fHeight));
+            this.DrawBg(tmpGrp);
             this.ShowAllElement(tmpGrp, false);
             this.DrawWatermark(tmpGrp);
             

@@ -127,15 +127,15 @@ namespace Smarcha
                     pPos[8] = new PointF(_p.X - fWidth / 2.0F, _p.Y + fHeight / 2.0F);
                     break;
                 case 3:
-                    pPos[0] = new PointF(_p.X - fWidth, _p.Y);
-                    pPos[1] = new PointF(_p.X - fWidth / 2.0F, _p.Y);
+                    pPos[0] = new PointF(_p.X - fWidth, _p.Y - fHeight / 2.0F);
+                    pPos[1] = new PointF(_p.X - fWidth / 2.0F, _p.Y - fHeight / 2.0F);
                     pPos[2] = new PointF(_p.X , _p.Y - fHeight / 2.0F);
                     pPos[3] = _p;
-                    pPos[4] = new PointF(_p.X, _p.Y + fHeight);
-                    pPos[5] = new PointF(_p.X - fWidth / 2.0F, _p.Y + fHeight);
-                    pPos[6] = new PointF(_p.X - fWidth, _p.Y + fHeight);
-                    pPos[7] = new PointF(_p.X - fWidth, _p.Y + fHeight / 2.0F);
-                    pPos[8] = new PointF(_p.X - fWidth / 2.0F, _p.Y + fHeight / 2.0F);
+                    pPos[4] = new PointF(_p.X, _p.Y + fHeight / 2.0F);
+                    pPos[5] = new PointF(_p.X - fWidth / 2.0F, _p.Y + fHeight / 2.0F);
+                    pPos[6] = new PointF(_p.X - fWidth, _p.Y + fHeight / 2.0F);
+                    pPos[7] = new PointF(_p.X - fWidth, _p.Y);
+                    pPos[8] = new PointF(_p.X - fWidth / 2.0F, _p.Y);
                     break;
                 case 4:
                     pPos[0] = new PointF(_p.X - fWidth, _p.Y - fHeight);
@@ -149,15 +149,15 @@ namespace Smarcha
                     pPos[8] = new PointF(_p.X - fWidth / 2.0F, _p.Y - fHeight / 2.0F);
                     break;
                 case 6:
-                    pPos[0] = new PointF(_p.X - fWidth, _p.Y - fHeight);
-                    pPos[1] = new PointF(_p.X - fWidth / 2.0F, _p.Y - fHeight);
-                    pPos[2] = new PointF(_p.X, _p.Y - fHeight);
-                    pPos[3] = new PointF(_p.X, _p.Y - fHeight / 2.0F);
-                    pPos[4] = _p;
-                    pPos[5] = new PointF(_p.X - fWidth / 2.0F, _p.Y);
-                    pPos[6] = new PointF(_p.X - fWidth, _p.Y);
-                    pPos[7] = new PointF(_p.X - fWidth, _p.Y - fHeight / 2.0F);
-                    pPos[8] = new PointF(_p.X - fWidth / 2.0F, _p.Y - fHeight / 2.0F);
+                    pPos[0] = new PointF(_p.X, _p.Y - fHeight);
+                    pPos[1] = new PointF(_p.X + fWidth / 2.0F, _p.Y - fHeight);
+                    pPos[2] = new PointF(_p.X + fWidth, _p.Y - fHeight);
+                    pPos[3] = new PointF(_p.X + fWidth, _p.Y - fHeight / 2.0F);
+                    pPos[4] = new PointF(_p.X + fWidth, _p.Y);
+                    pPos[5] = new PointF(_p.X + fWidth / 2.0F, _p.Y);
+                    pPos[6] = _p;
+                    pPos[7] = new PointF(_p.X, _p.Y - fHeight / 2.0F);
+                    pPos[8] = new PointF(_p.X + fWidth / 2.0F, _p.Y - fHeight / 2.0F);
                     break;
                 case 8:
                     pPos[0] = new PointF(_p.X - fWidth / 2.0F, _p.Y - fHeight / 2.0F);

@@ -75,6 +75,7 @@ namespace Smarcha
             this.p3 = ((ElementArrow)_em).p3;
             this.p4 = ((ElementArrow)_em).p4;
             this.flAngle = ((ElementArrow)_em).flAngle;
+            this.blSolid = ((ElementArrow)_em).blSolid;
             this.brhArrow = new System.Drawing.SolidBrush(this.clrPenMain);
         }
         #endregion

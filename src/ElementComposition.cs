@@ -123,15 +123,15 @@ namespace Smarcha
                     break;
 
                 case POS_RIGHT:
-                    pPos[POS_LEFT_UP] = new PointF(_p.X - fWidth, _p.Y);
-                    pPos[POS_UP] = new PointF(_p.X - fWidth / 2, _p.Y);
+                    pPos[POS_LEFT_UP] = new PointF(_p.X - fWidth, _p.Y - fHeight / 2);
+                    pPos[POS_UP] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight / 2);
                     pPos[POS_RIGHT_UP] = new PointF(_p.X, _p.Y - fHeight / 2);
                     pPos[POS_RIGHT] = _p;
-                    pPos[POS_RIGHT_DOWN] = new PointF(_p.X, _p.Y + fHeight);
-                    pPos[POS_DOWN] = new PointF(_p.X - fWidth / 2, _p.Y + fHeight);
-                    pPos[POS_LEFT_DOWN] = new PointF(_p.X - fWidth, _p.Y + fHeight);
-                    pPos[POS_LEFT] = new PointF(_p.X - fWidth, _p.Y + fHeight / 2);
-                    pPos[POS_MID] = new PointF(_p.X - fWidth / 2, _p.Y + fHeight / 2);
+                    pPos[POS_RIGHT_DOWN] = new PointF(_p.X, _p.Y + fHeight / 2);
+                    pPos[POS_DOWN] = new PointF(_p.X - fWidth / 2, _p.Y + fHeight / 2);
+                    pPos[POS_LEFT_DOWN] = new PointF(_p.X - fWidth, _p.Y + fHeight / 2);
+                    pPos[POS_LEFT] = new PointF(_p.X - fWidth, _p.Y);
+                    pPos[POS_MID] = new PointF(_p.X - fWidth / 2, _p.Y);
                     break;
 
                 case POS_RIGHT_DOWN:
@@ -147,15 +147,15 @@ namespace Smarcha
                     break;
 
                 case POS_LEFT_DOWN:
-                    pPos[POS_LEFT_UP] = new PointF(_p.X - fWidth, _p.Y - fHeight);
-                    pPos[POS_UP] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight);
-                    pPos[POS_RIGHT_UP] = new PointF(_p.X, _p.Y - fHeight);
-                    pPos[POS_RIGHT] = new PointF(_p.X, _p.Y - fHeight / 2);
-                    pPos[POS_RIGHT_DOWN] = _p;
-                    pPos[POS_DOWN] = new PointF(_p.X - fWidth / 2, _p.Y);
-                    pPos[POS_LEFT_DOWN] = new PointF(_p.X - fWidth, _p.Y);
-                    pPos[POS_LEFT] = new PointF(_p.X - fWidth, _p.Y - fHeight / 2);
-                    pPos[POS_MID] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight / 2);
+                    pPos[POS_LEFT_UP] = new PointF(_p.X, _p.Y - fHeight);
+                    pPos[POS_UP] = new PointF(_p.X + fWidth / 2, _p.Y - fHeight);
+                    pPos[POS_RIGHT_UP] = new PointF(_p.X + fWidth, _p.Y - fHeight);
+                    pPos[POS_RIGHT] = new PointF(_p.X + fWidth, _p.Y - fHeight / 2);
+                    pPos[POS_RIGHT_DOWN] = new PointF(_p.X + fWidth, _p.Y);
+                    pPos[POS_DOWN] = new PointF(_p.X + fWidth / 2, _p.Y);
+                    pPos[POS_LEFT_DOWN] = _p;
+                    pPos[POS_LEFT] = new PointF(_p.X, _p.Y - fHeight / 2);
+                    pPos[POS_MID] = new PointF(_p.X + fWidth / 2, _p.Y - fHeight / 2);
                     break;
 
                 case POS_MID:

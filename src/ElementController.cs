@@ -91,7 +91,7 @@ namespace Smarcha
 
         public bool IfPointOnMain(Point _pscreen, Panel _panel, PictureBox _pic)
         {
-            return _pic.ClientRectangle.Contains(_pscreen);
+            return _pic.ClientRectangle.Contains(_pic.PointToClient(_pscreen));
         }
 
         public ElementController()

@@ -103,7 +103,7 @@ namespace Smarcha
             this.rgnLower = new Region(grpLower);
             this.rgnCentral = new Region(grpCentral);
 
-            this.rgnShape = new Region();
+            this.rgnShape = new Region(RectangleF.Empty);
             this.rgnShape.Union(this.rgnUpper);
             this.rgnShape.Union(this.rgnLower);
             this.rgnShape.Union(this.rgnCentral);            
@@ -113,7 +113,7 @@ namespace Smarcha
             this.rgnCentralShadow = new Region(grpCentralShadow);
 
 
-            this.rgnShadow = new Region();
+            this.rgnShadow = new Region(RectangleF.Empty);
             this.rgnShadow.Union(rgnUpperShadow);
             this.rgnShadow.Union(rgnLowerShadow);
             this.rgnShadow.Union(rgnCentralShadow);            

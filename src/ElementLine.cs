@@ -174,15 +174,15 @@ namespace Smarcha
                     pPos[8] = new PointF((_p.X - fWidth / 2), _p.Y + fHeight / 2);
                     break;
                 case 3:
-                    pPos[0] = new PointF(_p.X - fWidth, _p.Y);
-                    pPos[1] = new PointF(_p.X - fWidth / 2, _p.Y);
+                    pPos[0] = new PointF(_p.X - fWidth, _p.Y - fHeight / 2);
+                    pPos[1] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight / 2);
                     pPos[2] = new PointF(_p.X, _p.Y - fHeight / 2);
                     pPos[3] = _p;
-                    pPos[4] = new PointF(_p.X, _p.Y + fHeight);
-                    pPos[5] = new PointF(_p.X - fWidth / 2, _p.Y + fHeight);
-                    pPos[6] = new PointF(_p.X - fWidth, _p.Y + fHeight);
-                    pPos[7] = new PointF(_p.X - fWidth, _p.Y + fHeight / 2);
-                    pPos[8] = new PointF(_p.X - fWidth / 2, _p.Y + fHeight / 2);
+                    pPos[4] = new PointF(_p.X, _p.Y + fHeight / 2);
+                    pPos[5] = new PointF(_p.X - fWidth / 2, _p.Y + fHeight / 2);
+                    pPos[6] = new PointF(_p.X - fWidth, _p.Y + fHeight / 2);
+                    pPos[7] = new PointF(_p.X - fWidth, _p.Y);
+                    pPos[8] = new PointF(_p.X - fWidth / 2, _p.Y);
                     break;
                 case 4:
                     pPos[0] = new PointF(_p.X - fWidth, _p.Y - fHeight);
@@ -196,15 +196,15 @@ namespace Smarcha
                     pPos[8] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight / 2);
                     break;
                 case 6:
-                    pPos[0] = new PointF(_p.X - fWidth, _p.Y - fHeight);
-                    pPos[1] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight);
-                    pPos[2] = new PointF(_p.X, _p.Y - fHeight);
-                    pPos[3] = new PointF(_p.X, _p.Y - fHeight / 2);
-                    pPos[4] = _p;
-                    pPos[5] = new PointF(_p.X - fWidth / 2, _p.Y);
-                    pPos[6] = new PointF(_p.X - fWidth, _p.Y);
-                    pPos[7] = new PointF(_p.X - fWidth, _p.Y - fHeight / 2);
-                    pPos[8] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight / 2);
+                    pPos[0] = new PointF(_p.X, _p.Y - fHeight);
+                    pPos[1] = new PointF(_p.X + fWidth / 2, _p.Y - fHeight);
+                    pPos[2] = new PointF(_p.X + fWidth, _p.Y - fHeight);
+                    pPos[3] = new PointF(_p.X + fWidth, _p.Y - fHeight / 2);
+                    pPos[4] = new PointF(_p.X + fWidth, _p.Y);
+                    pPos[5] = new PointF(_p.X + fWidth / 2, _p.Y);
+                    pPos[6] = _p;
+                    pPos[7] = new PointF(_p.X, _p.Y - fHeight / 2);
+                    pPos[8] = new PointF(_p.X + fWidth / 2, _p.Y - fHeight / 2);
                     break;
                 case 8:
                     pPos[0] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight / 2);

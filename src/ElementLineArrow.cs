@@ -102,18 +102,18 @@ namespace Smarcha
 					this.pPos[8] = new PointF(_p.X - this.fWidth/2, _p.Y + this.fHeight/2);
 					break;
 				case 3:	// 001 designer defined point
-					this.pPos[0] = new PointF(_p.X - this.fWidth, _p.Y);
-					this.pPos[1] = new PointF(_p.X - this.fWidth/2, _p.Y);
+					this.pPos[0] = new PointF(_p.X - this.fWidth, _p.Y - this.fHeight/2);
+					this.pPos[1] = new PointF(_p.X - this.fWidth/2, _p.Y - this.fHeight/2);
 					this.pPos[2] = new PointF(_p.X, _p.Y - this.fHeight/2);
 					this.pPos[3] = new PointF(_p.X, _p.Y);
-					this.pPos[4] = new PointF(_p.X, _p.Y + this.fHeight);
-					this.pPos[5] = new PointF(_p.X - this.fWidth/2, _p.Y + this.fHeight);
-					this.pPos[6] = new PointF(_p.X - this.fWidth, _p.Y + this.fHeight);
-					this.pPos[7] = new PointF(_p.X - this.fWidth, _p.Y + this.fHeight/2);
-					this.pPos[8] = new PointF(_p.X - this.fWidth/2, _p.Y + this.fHeight/2);
+					this.pPos[4] = new PointF(_p.X, _p.Y + this.fHeight/2);
+					this.pPos[5] = new PointF(_p.X - this.fWidth/2, _p.Y + this.fHeight/2);
+					this.pPos[6] = new PointF(_p.X - this.fWidth, _p.Y + this.fHeight/2);
+					this.pPos[7] = new PointF(_p.X - this.fWidth, _p.Y);
+					this.pPos[8] = new PointF(_p.X - this.fWidth/2, _p.Y);
 					break;
 				case 4:	// 000 designer defined point
-					// Cases 4 and 6 give the same layout, with _p as the bottom-right corner.
+					// _p is the bottom-right corner.
 					this.pPos[0] = new PointF(_p.X - this.fWidth, _p.Y - this.fHeight);
 					this.pPos[1] = new PointF(_p.X - this.fWidth/2, _p.Y - this.fHeight);
 					this.pPos[2] = new PointF(_p.X, _p.Y - this.fHeight);
@@ -125,15 +125,15 @@ namespace Smarcha
 					this.pPos[8] = new PointF(_p.X - this.fWidth/2, _p.Y - this.fHeight/2);
 					break;
 				case 6:	// 100 designer defined point
-					this.pPos[0] = new PointF(_p.X - this.fWidth, _p.Y - this.fHeight);
-					this.pPos[1] = new PointF(_p.X - this.fWidth/2, _p.Y - this.fHeight);
-					this.pPos[2] = new PointF(_p.X, _p.Y - this.fHeight);
-					this.pPos[3] = new PointF(_p.X, _p.Y - this.fHeight/2);
-					this.pPos[4] = new PointF(_p.X, _p.Y);
-					this.pPos[5] = new PointF(_p.X - this.fWidth/2, _p.Y);
-					this.pPos[6] = new PointF(_p.X - this.fWidth, _p.Y);
-					this.pPos[7] = new PointF(_p.X - this.fWidth, _p.Y - this.fHeight/2);
-					this.pPos[8] = new PointF(_p.X - this.fWidth/2, _p.Y - this.fHeight/2);
+					this.pPos[0] = new PointF(_p.X, _p.Y - this.fHeight);
+					this.pPos[1] = new PointF(_p.X + this.fWidth/2, _p.Y - this.fHeight);
+					this.pPos[2] = new PointF(_p.X + this.fWidth, _p.Y - this.fHeight);
+					this.pPos[3] = new PointF(_p.X + this.fWidth, _p.Y - this.fHeight/2);
+					this.pPos[4] = new PointF(_p.X + this.fWidth, _p.Y);
+					this.pPos[5] = new PointF(_p.X + this.fWidth/2, _p.Y);
+					this.pPos[6] = _p;
+					this.pPos[7] = new PointF(_p.X, _p.Y - this.fHeight/2);
+					this.pPos[8] = new PointF(_p.X + this.fWidth/2, _p.Y - this.fHeight/2);
 					break;
 				case 8:	// 101 designer defined point
 					// _p is the centre; Resize relies on this case to re-centre the box.

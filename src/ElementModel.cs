@@ -210,8 +210,8 @@ namespace Smarcha
         /// <summary>
         /// Copies geometry, size, style, text and angle from _em, but not its name, category or
         /// image. The target arrays must already exist. fntFont ends up referring to the same Font
-        /// object as _em. The call at the end rebuilds the regions and handles from the copied
-        /// points.
+        /// object as _em. The calls at the end rebuild the pen from the copied colour and thickness,
+        /// and the regions and handles from the copied points.
         /// </summary>
         public virtual void CopySerializedAttributeFrom(ElementModel _em)
         {
@@ -234,6 +234,7 @@ namespace Smarcha
             fntFont = _em.fntFont;
             clrFont = _em.clrFont;
             fAngle = _em.fAngle;
+            SetLinePen();
             SetRegionAndHandler();
         }
         public virtual void CopyAttributeFrom(ElementModel _em)
@@ -308,6 +309,8 @@ namespace Smarcha
             double P = Convert.ToDouble(_p.Y) - Convert.ToDouble(pPos[8].Y);
             double M = Convert.ToDouble(_p.X) - Convert.ToDouble(pPos[8].X);
             double C_3 = Math.Sqrt(P * P + M * M);//C_3长度为当前改变后的图元顶部到图元中心的距离
+            if (C_3 == 0.0)
+                C_3 = 0.01F;
             double S;
             if (pPos[9].Y != pPos[8].Y)
                 S = Convert.ToDouble(pPos[1].Y - pPos[8].Y) / Convert.ToDouble(pPos[9].Y - pPos[8].Y);
@@ -474,15 +477,15 @@ namespace Smarcha
                     pPos[8] = new PointF(_p.X - fWidth / 2, _p.Y + fHeight / 2);
                     break;
                 case 3:
-                    pPos[0] = new PointF(_p.X - fWidth, _p.Y);
-                    pPos[1] = new PointF(_p.X - fWidth / 2, _p.Y);
+                    pPos[0] = new PointF(_p.X - fWidth, _p.Y - fHeight / 2);
+                    pPos[1] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight / 2);
                     pPos[2] = new PointF(_p.X, _p.Y - fHeight / 2);
                     pPos[3] = _p;
-                    pPos[4] = new PointF(_p.X, _p.Y + fHeight);
-                    pPos[5] = new PointF(_p.X - fWidth / 2, _p.Y + fHeight);
-                    pPos[6] = new PointF(_p.X - fWidth, _p.Y + fHeight);
-                    pPos[7] = new PointF(_p.X - fWidth, _p.Y + fHeight / 2);
-                    pPos[8] = new PointF(_p.X - fWidth / 2, _p.Y + fHeight / 2);
+                    pPos[4] = new PointF(_p.X, _p.Y + fHeight / 2);
+                    pPos[5] = new PointF(_p.X - fWidth / 2, _p.Y + fHeight / 2);
+                    pPos[6] = new PointF(_p.X - fWidth, _p.Y + fHeight / 2);
+                    pPos[7] = new PointF(_p.X - fWidth, _p.Y);
+                    pPos[8] = new PointF(_p.X - fWidth / 2, _p.Y);
                     break;
                 case 4:
                     pPos[0] = new PointF(_p.X - fWidth, _p.Y - fHeight);
@@ -496,15 +499,15 @@ namespace Smarcha
                     pPos[8] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight / 2);
                     break;
                 case 6:
-                    pPos[0] = new PointF(_p.X - fWidth, _p.Y - fHeight);
-                    pPos[1] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight);
-                    pPos[2] = new PointF(_p.X, _p.Y - fHeight);
-                    pPos[3] = new PointF(_p.X, _p.Y - fHeight / 2);
-                    pPos[4] = _p;
-                    pPos[5] = new PointF(_p.X - fWidth / 2, _p.Y);
-                    pPos[6] = new PointF(_p.X - fWidth, _p.Y);
-                    pPos[7] = new PointF(_p.X - fWidth, _p.Y - fHeight / 2);
-                    pPos[8] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight / 2);
+                    pPos[0] = new PointF(_p.X, _p.Y - fHeight);
+                    pPos[1] = new PointF(_p.X + fWidth / 2, _p.Y - fHeight);
+                    pPos[2] = new PointF(_p.X + fWidth, _p.Y - fHeight);
+                    pPos[3] = new PointF(_p.X + fWidth, _p.Y - fHeight / 2);
+                    pPos[4] = new PointF(_p.X + fWidth, _p.Y);
+                    pPos[5] = new PointF(_p.X + fWidth / 2, _p.Y);
+                    pPos[6] = _p;
+                    pPos[7] = new PointF(_p.X, _p.Y - fHeight / 2);
+                    pPos[8] = new PointF(_p.X + fWidth / 2, _p.Y - fHeight / 2);
                     break;
                 case 8:
                     pPos[0] = new PointF(_p.X - fWidth / 2, _p.Y - fHeight / 2);
@@ -976,12 +979,13 @@ namespace Smarcha
             pPos[8] = _p;
 
             int _i = 0;
-            for (_i = 0; _i <= 7; _i++)
+            for (_i = 0; _i <= 9; _i++)
             {
                 pShadow[_i].X = pPos[_i].X + Glb.SHADOW_OFFSET;
                 pShadow[_i].Y = pPos[_i].Y + Glb.SHADOW_OFFSET;
             }         
 
+            SetRegionBound();
             SetRegionText();
             SetRegion();
             SetHandler();
@@ -1123,8 +1127,7 @@ namespace Smarcha
             }
 
             _e = _doc.CreateElement("iZ");
-            _e.SetAttribute("x", pShadow[_i].X.ToString());
-            _e.SetAttribute("y", pShadow[_i].Y.ToString());
+            _e.InnerText = iZ.ToString();
             _elenode.AppendChild(_e);                   
         }
         #endregion

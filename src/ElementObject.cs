@@ -121,6 +121,7 @@ namespace Smarcha
                 // Drawing errors are only passed to Debug.PrintInfo with a suffix naming show(),
                 // and the caller carries on.
                 Debug.PrintInfo(e.Message + " -- in show()!");
+                gSelf.ResetTransform();
             }
 
 

@@ -336,6 +336,7 @@ namespace Smarcha
             {
                 g.DrawLine(pen, 0, i, box.Width, i);
             }
+            pen.Dispose();
         }
 
         /// <summary>
@@ -343,9 +344,9 @@ namespace Smarcha
         /// Resize7, paired with a diagonal cursor on even indices and a vertical or horizontal one
         /// on odd indices. Index 9 gives Rotate, and 10 and 11 give Resize10 and Resize11, which
         /// ElementComposition.Resize treats as the line's start and end points. Any other index, 8
-        /// included, leaves _ms as it was.
+        /// included, leaves _ms and _cur as they were.
         /// </summary>
-        public static void SetResizeStatus(int _idx, ref Status _ms, Cursor _cur)
+        public static void SetResizeStatus(int _idx, ref Status _ms, ref Cursor _cur)
         {
             switch (_idx)
             {
@@ -559,11 +560,13 @@ namespace Smarcha
         /// </summary>
         public static void LoadFont(ToolStripComboBox _ddl)
         {
-            InstalledFontCollection iFont = new InstalledFontCollection();
-            foreach (FontFamily ffm in iFont.Families)
+            using (InstalledFontCollection iFont = new InstalledFontCollection())
             {
-                if (ffm.IsStyleAvailable(FontStyle.Regular))
-                    _ddl.Items.Add(ffm.Name);
+                foreach (FontFamily ffm in iFont.Families)
+                {
+                    if (ffm.IsStyleAvailable(FontStyle.Regular))
+                        _ddl.Items.Add(ffm.Name);
+                }
             }
         }
         #endregion TOOLMENU

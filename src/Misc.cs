@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Drawing;
 using System.Net;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.CodeDom.Compiler;
 using System.IO;
@@ -48,10 +49,12 @@ namespace Smarcha
 
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(_filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-                System.Runtime.Serialization.Formatters.Soap.SoapFormatter sf = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter();
-                ci = (ChartImage)sf.Deserialize(fs);
-                fs.Close();
+                using (System.IO.FileStream fs = new System.IO.FileStream(_filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
+                {
+                    System.Runtime.Serialization.Formatters.Soap.SoapFormatter sf = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter();
+                    sf.Binder = new ChartBinder();
+                    ci = (ChartImage)sf.Deserialize(fs);
+                }
             }
             catch (Exception e)
             {
@@ -61,6 +64,35 @@ namespace Smarcha
             return ci;
         }
 
+
+        /// <summary>
+        /// Lets a chart file name only the types that a chart is made of: the program's own and
+        /// the drawing and collection types that their fields hold.
+        /// </summary>
+        private class ChartBinder : SerializationBinder
+        {
+            private static readonly Type[] CHART_TYPES = { typeof(ArrayList), typeof(Color), typeof(Font), typeof(FontStyle),
+                typeof(GraphicsUnit), typeof(PointF), typeof(Rectangle), typeof(Bitmap) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                string asm = new System.Reflection.AssemblyName(assemblyName).Name;
+                foreach (Type t in CHART_TYPES)
+                {
+                    if (t.FullName == typeName && t.Assembly.GetName().Name == asm)
+                    {
+                        return t;
+                    }
+                }
+                System.Reflection.Assembly own = typeof(ChartImage).Assembly;
+                Type type = (asm == own.GetName().Name ? own.GetType(typeName) : null);
+                if (type == null)
+                {
+                    throw new SerializationException("Not a chart: " + typeName);
+                }
+                return type;
+            }
+        }
 
         public string FormatDays(int d)
         {

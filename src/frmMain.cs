@@ -578,7 +578,8 @@ namespace Smarcha
             num %= Glb.ADNUMBER;
             string slipedweburl = Glb.URL_HALF_QUERY4AD + num + ".htm";
 
-            webBrowser1.Url = new Uri(slipedweburl, UriKind.Absolute);
+            // Runs on a worker thread, so the browser is given the address on the UI thread.
+            this.BeginInvoke((MethodInvoker)delegate { webBrowser1.Url = new Uri(slipedweburl, UriKind.Absolute); });
 
         }
 
@@ -622,7 +623,7 @@ namespace Smarcha
             strFilepath = saveFileDialog1.FileName;
             strFilename = saveFileDialog1.FileName;
 
-            if (staPresent == Glb.Status.Closing)
+            if (staPresent == Glb.Status.Closing && ciImg.blSaved)
             {
                 ciImg = null;
                 picMain.Visible = false;
@@ -872,7 +873,9 @@ namespace Smarcha
                 glb_resizeindex = this.eleCurrent.PointOnHandler(pDown);
                 if (glb_resizeindex >= 0)
                 {
-                    Glb.SetResizeStatus(glb_resizeindex, ref staPresent, this.picMain.Cursor);
+                    Cursor cur = this.picMain.Cursor;
+                    Glb.SetResizeStatus(glb_resizeindex, ref staPresent, ref cur);
+                    this.picMain.Cursor = cur;
                     this.picMain.Invalidate(true);
                     return;
                 }
@@ -953,7 +956,10 @@ namespace Smarcha
 
                 if (Convert.ToInt64(staPresent) <= Convert.ToInt64(Glb.Status.Resize11) && e.Button == MouseButtons.Left)
                 {
-                    eleCurrent.Resize(glb_resizeindex, e.Location, picMain.CreateGraphics());
+                    using (Graphics g = picMain.CreateGraphics())
+                    {
+                        eleCurrent.Resize(glb_resizeindex, e.Location, g);
+                    }
                     ciImg.blSaved = false;
                 }
                 if (Convert.ToInt64(staPresent) == Convert.ToInt64(Glb.Status.Rotate) && e.Button == MouseButtons.Left)
@@ -1205,6 +1211,7 @@ namespace Smarcha
             }
             if (ciImg == null)
             {
+                mnuCtxPaste.Enabled = mnuEditPaste.Enabled = tsbPaste.Enabled = false;
                 mnuEditSelectall.Enabled = false;
                 tsbSave.Enabled = false;
                 tsbText.Enabled = false;
@@ -1388,7 +1395,10 @@ namespace Smarcha
         {
             this.SetStatus(Glb.Status.OpeningChart);
             openFileDialog1.Filter = "Smarcha Files|*.smc|All Files|*.*";
-            openFileDialog1.ShowDialog();
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                SetStatus(ciImg == null ? Glb.Status.Closed : Glb.Status.Idle);
+            }
             return;
 
         }
@@ -1404,6 +1414,7 @@ namespace Smarcha
             {
                 return;
             }
+            Glb.Status staBefore = staPresent;
             SetStatus(Glb.Status.Closing);
             if (!ciImg.blSaved)
             {
@@ -1425,6 +1436,7 @@ namespace Smarcha
                 }
                 else if (dr1 == DialogResult.Cancel)
                 {
+                    SetStatus(staBefore);
                     return;
                 }
             }
@@ -1436,6 +1448,11 @@ namespace Smarcha
                 picShadow.Visible = false;
                 strFilename = strFilepath = "";
                 SetStatus(Glb.Status.Closed);
+            }
+            if (ciImg != null)
+            {
+                // the save was cancelled or failed, so the chart stays open
+                SetStatus(staBefore);
             }
             DispProperty(ciImg);
         }
@@ -1468,7 +1485,8 @@ namespace Smarcha
         private void mnuFileNew_Click(object sender, System.EventArgs e)
         {
             CloseChart();
-            NewChart(Glb.PIC_WIDTH, Glb.PIC_HEIGHT);
+            if (ciImg == null)
+                NewChart(Glb.PIC_WIDTH, Glb.PIC_HEIGHT);
         }
         #endregion
 
@@ -1555,6 +1573,8 @@ namespace Smarcha
             if (ciImg != null && !ciImg.IsEmpty("shown"))
             {
                 CloseChart();
+                if (ciImg != null)
+                    return;
             }
             OpenChart();
         }
@@ -1566,11 +1586,11 @@ namespace Smarcha
             {
                 if (staPresent == Glb.Status.OpeningChart)
                 {
+                    ChartImage citmp = new ChartImage(3, 4);
+                    citmp = misc.LoadSmcSoap(openFileDialog1.FileName);
+                    ciImg = new ChartImage(citmp);
                     strFilepath = openFileDialog1.FileName;
                     strFilename = openFileDialog1.SafeFileName;
-                    ChartImage citmp = new ChartImage(3, 4);
-                    citmp = misc.LoadSmcSoap(strFilepath);
-                    ciImg = new ChartImage(citmp);
 
                     this.picMain.Width = picSpace.Width = picShadow.Width = ciImg.fWidth;
                     this.picMain.Height = picSpace.Height = picShadow.Height = ciImg.fHeight;
@@ -1591,6 +1611,8 @@ namespace Smarcha
             catch (Exception err)
             {
                 Debug.PrintInfo(err.Message);
+                MessageBox.Show("Cannot open " + openFileDialog1.FileName + "!", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                SetStatus(ciImg == null ? Glb.Status.Closed : Glb.Status.Idle);
             }
 
         }
@@ -1732,7 +1754,9 @@ namespace Smarcha
 
         private void tsbNew_Click(object sender, EventArgs e)
         {
-            NewChart(Glb.PIC_WIDTH, Glb.PIC_HEIGHT);
+            CloseChart();
+            if (ciImg == null)
+                NewChart(Glb.PIC_WIDTH, Glb.PIC_HEIGHT);
         }
 
         private void mnuFileOpen_Click(object sender, EventArgs e)
@@ -1740,6 +1764,8 @@ namespace Smarcha
             if (ciImg != null && !ciImg.IsEmpty("shown"))
             {
                 CloseChart();
+                if (ciImg != null)
+                    return;
             }
             OpenChart();
         }
@@ -1990,6 +2016,10 @@ namespace Smarcha
         }
         public void EditElementSize(string _which)
         {
+            if (this.enuStatusDisplayProperty == Glb.StatusDisplayProperty.Displaying)
+            {
+                return;
+            }
             if (eleCurrent == null)
             {
                 return;
@@ -2006,7 +2036,7 @@ namespace Smarcha
                 }
                 else
                 {
-                    tmph = Convert.ToInt32(txtH.Text);
+                    tmph = Convert.ToSingle(txtH.Text);
                     if (tmph <= 0) return;
                     tmpw = eleCurrent.fWidth;
                 }
