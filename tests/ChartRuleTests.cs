@@ -83,6 +83,55 @@ namespace Smarcha.Tests
         }
 
         [Fact]
+        public void EachAnchorHandleStaysWhereItIsPlaced()
+        {
+            foreach (string name in new[] { "Message", "Aggregation", "Composition", "Generalization", "Arrow Line" })
+            {
+                ElementModel em = Placed(name, 100, 100);
+                float w = em.fWidth, h = em.fHeight;
+
+                em.SetPosition(ElementModel.POS_RIGHT, new PointF(200, 100));
+                Assert.Equal(new PointF(200 - w, 100 - h / 2), em.pPos[0]);
+                Assert.Equal(new PointF(200 - w / 2, 100), em.pPos[8]);
+
+                em.SetPosition(ElementModel.POS_LEFT_DOWN, new PointF(200, 100));
+                Assert.Equal(new PointF(200, 100), em.pPos[6]);
+                Assert.Equal(new PointF(200 + w / 2, 100 - h / 2), em.pPos[8]);
+            }
+        }
+
+        [Fact]
+        public void SortingEndsWhateverTheDepthsAndSendToBackGivesTheLowestDepth()
+        {
+            ChartImage ci = new ChartImage(600, 450);
+            ElementModel a = Placed("Rectangle", 100, 100);
+            ElementModel b = Placed("Rectangle", 110, 100);
+            ci.Add(a);
+            ci.Add(b);
+            a.SetZ(20000);
+            Thread sort = new Thread(ci.SortElement) { IsBackground = true };
+            sort.Start();
+            Assert.True(sort.Join(5000));
+            Assert.Equal(new object[] { b, a }, ci.alElementShown.ToArray());
+
+            ci.SendToBack(a);
+            ci.SortElement();
+            Assert.Equal(new object[] { a, b }, ci.alElementShown.ToArray());
+            Assert.Same(b, ci.FindElementByPosition(new Point(105, 100)));
+        }
+
+        [Fact]
+        public void AFailedSaveLeavesTheChartUnsaved()
+        {
+            ChartImage ci = new ChartImage(600, 450);
+            ci.Add(Placed("Rectangle", 100, 100));
+
+            ci.Save(Path.GetTempPath() + "no-such-folder/chart.smc");
+
+            Assert.False(ci.blSaved);
+        }
+
+        [Fact]
         public void FontColourIsSavedWithTheChartAndPaintsTheText()
         {
             string file = Path.Combine(Path.GetTempPath(), "smarcha-colour.smc");

@@ -134,6 +134,14 @@ namespace Smarcha.Tests
                 Assert.Equal(file, pic.imgIndicator);
                 Assert.Equal(40, pic.fWidth);
                 Assert.Equal(new PointF(300, 225), pic.pPos[8]);
+
+                Editor.Drag(main, 500, 400, 500, 400);
+                Editor.Drag(main, 290, 220, 290, 220);
+                Editor.Drag(main, 290, 220, 340, 240);
+                using (Graphics g = Graphics.FromImage(new Bitmap(1, 1)))
+                {
+                    Assert.Equal(new RectangleF(330, 235, 40, 20), pic.rgnShapeBound.GetBounds(g));
+                }
             }
         }
 
@@ -143,10 +151,12 @@ namespace Smarcha.Tests
             using (frmMain main = Editor.Start())
             {
                 Editor.Drop(main, 2, 7, 200, 150);
+                Editor.Get<TextBox>(main, "txtElementWeight").Text = "4";
                 Editor.Click(main, "mnuEditCopy");
                 Editor.Click(main, "tsbPaste");
                 Assert.Equal(2, main.ciImg.alElementShown.Count);
                 Assert.IsType<ElementMessage>(main.ciImg.alElementShown[1]);
+                Assert.Equal(4, ((ElementModel)main.ciImg.alElementShown[1]).penMain.Width);
 
                 Editor.Click(main, "mnuEditSelectall");
                 Editor.Click(main, "mnuCtxCut");
@@ -154,7 +164,8 @@ namespace Smarcha.Tests
                 Assert.Equal(2, main.ciImg.alClipboard.Count);
 
                 Editor.Click(main, "mnuCtxPaste");
-                Assert.Equal(2, main.ciImg.alElementShown.Count);
+                Editor.Click(main, "mnuCtxPaste");
+                Assert.Equal(4, new System.Collections.Generic.HashSet<object>(main.ciImg.alElementShown.ToArray()).Count);
                 Editor.Click(main, "mnuCtxSelectall");
                 Editor.Click(main, "mnuCtxDelete");
                 Assert.Empty(main.ciImg.alElementShown);
@@ -179,6 +190,11 @@ namespace Smarcha.Tests
 
                 ElementModel d = Editor.Drop(main, 0, 5, 300, 300);
                 Assert.Equal(new object[] { b, c, a, d }, main.ciImg.alElementShown.ToArray());
+
+                main.eleCurrent = a;
+                Editor.Click(main, "mnuCtxSendtoback");
+                ElementModel e = Editor.Drop(main, 0, 6, 400, 300);
+                Assert.Equal(new object[] { a, b, c, d, e }, main.ciImg.alElementShown.ToArray());
             }
         }
 

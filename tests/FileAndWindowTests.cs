@@ -23,10 +23,12 @@ namespace Smarcha.Tests
                 Assert.True(main.ciImg.blSaved);
 
                 Editor.Drop(main, 0, 0, 300, 300);
+                Editor.Click(main, "mnuEditCopy");
                 Editor.OnDialog(delegate (Form f) { f.DialogResult = DialogResult.No; });
                 Editor.Click(main, "mnuFileClose");
                 Assert.Null(main.ciImg);
                 Assert.Equal(Glb.Status.Closed, main.staPresent);
+                Assert.False(Editor.Get<ToolStripItem>(main, "tsbPaste").Enabled);
 
                 Editor.Call(main, "SetStatus", Glb.Status.OpeningChart);
                 Editor.Get<OpenFileDialog>(main, "openFileDialog1").FileName = file;
@@ -35,6 +37,40 @@ namespace Smarcha.Tests
                 Assert.Equal(2, main.ciImg.alElementShown.Count);
                 Assert.IsType<ElementLineArrow>(main.ciImg.alElementShown[0]);
                 Assert.IsType<ElementPackage>(main.ciImg.alElementShown[1]);
+
+                // A file that holds anything but a chart's own types is refused, and the chart
+                // and its file name stay.
+                string other = Path.Combine(Path.GetTempPath(), "smarcha-other.smc");
+                ChartImage ci = new ChartImage(600, 450);
+                ci.alClipboard.Add(new System.Drawing.Size(1, 2));
+                ci.SaveSmc(other);
+                string message = null;
+                Editor.OnDialog(delegate (Form f) { message = f.Text; f.Close(); });
+                Editor.Call(main, "SetStatus", Glb.Status.OpeningChart);
+                Editor.Get<OpenFileDialog>(main, "openFileDialog1").FileName = other;
+                Editor.Call(main, "openFileDialog1_FileOk", null, new CancelEventArgs());
+
+                Assert.Equal("Error!", message);
+                Assert.Equal(file, main.strFilepath);
+                Assert.Equal(2, main.ciImg.alElementShown.Count);
+                Assert.Equal(Glb.Status.Idle, main.staPresent);
+            }
+        }
+
+        [Fact]
+        public void NewKeepsAnUnsavedChartWhenThePromptIsCancelled()
+        {
+            using (frmMain main = Editor.Start())
+            {
+                Editor.Drop(main, 0, 0, 300, 300);
+                foreach (string item in new[] { "mnuFileNew", "tsbNew" })
+                {
+                    bool asked = false;
+                    Editor.OnDialog(delegate (Form f) { asked = true; f.DialogResult = DialogResult.Cancel; });
+                    Editor.Click(main, item);
+                    Assert.True(asked, item);
+                    Assert.Single(main.ciImg.alElementShown);
+                }
             }
         }
 
