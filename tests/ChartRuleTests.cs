@@ -101,6 +101,20 @@ namespace Smarcha.Tests
         }
 
         [Fact]
+        public void TurningOnTheCentreAndWritingXmlLeaveTheElementWhole()
+        {
+            ElementModel em = Placed("Rectangle", 100, 100);
+            em.SetZ(30);
+
+            em.RotateByHandler9(new Point(100, 100));
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            System.Xml.XmlElement root = doc.CreateElement("Chart");
+            em.SaveAsXMLElement(ref doc, ref root);
+
+            Assert.Equal("30", root.SelectSingleNode("Rectangle/iZ").InnerText);
+        }
+
+        [Fact]
         public void SortingEndsWhateverTheDepthsAndSendToBackGivesTheLowestDepth()
         {
             ChartImage ci = new ChartImage(600, 450);
