@@ -88,7 +88,7 @@ namespace Smarcha
             this.btnOk.BackgroundImage = null;
             this.btnOk.Font = null;
             this.btnOk.Name = "btnOk";
-            this.btnOk.Click += new System.EventHandler(this.button1_Click);
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // linkLabel1
             // 

@@ -14,7 +14,7 @@ namespace Smarcha
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
             // Hiding keeps the form instance and its filled labels for the next time it is shown.
             this.Hide();

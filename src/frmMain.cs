@@ -192,13 +192,13 @@ namespace Smarcha
         }
 
         #region My customized starts
-        private void menuStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void mnuMain_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
 
         }
 
 
-        private void Form1_Load(object sender, System.EventArgs e)
+        private void frmMain_Load(object sender, System.EventArgs e)
         {
             Glb.Initialize();
             Glb.HOSTNAME = Dns.GetHostName();
@@ -611,7 +611,7 @@ namespace Smarcha
 
         }
 
-        private void saveAsToolStripMenuItem_Click(object sender, System.EventArgs e)
+        private void mnuFileSaveas_Click(object sender, System.EventArgs e)
         {
             saveFileDialog1.ShowDialog();
         }
@@ -1069,7 +1069,7 @@ namespace Smarcha
 
         }
 
-        private void bringToFrontToolStripMenuItem_Click(object sender, System.EventArgs e)
+        private void mnuCtxBringtofront_Click(object sender, System.EventArgs e)
         {
             if (eleCurrent != null)
             {
@@ -1077,7 +1077,7 @@ namespace Smarcha
             }
         }
 
-        private void sendToBackToolStripMenuItem_Click(object sender, System.EventArgs e)
+        private void mnuCtxSendtoback_Click(object sender, System.EventArgs e)
         {
             if (eleCurrent != null)
             {
@@ -1085,7 +1085,7 @@ namespace Smarcha
             }
         }
 
-        private void toolStripMenuItem5_Click(object sender, System.EventArgs e)
+        private void mnuCtxEdittext_Click(object sender, System.EventArgs e)
         {
             if (eleCurrent == null || eleCurrent.blLine)
             {
@@ -1106,7 +1106,7 @@ namespace Smarcha
 
         }
 
-        private void toolStripMenuItem6_Click(object sender, System.EventArgs e)
+        private void mnuCtxDelete_Click(object sender, System.EventArgs e)
         {
             Delete();
         }
@@ -1353,7 +1353,7 @@ namespace Smarcha
         #region properties form related
 
         #region invoke forms
-        private void mnuImageProperty_Click(object sender, EventArgs e)
+        private void mnuChartProperty_Click(object sender, EventArgs e)
         {
             if (this.wndProperty.IsDisposed)
             {
@@ -1555,7 +1555,7 @@ namespace Smarcha
             SaveChart();
         }
 
-        private void toolStrip3_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void toolStripOp_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
 
         }
@@ -1617,19 +1617,19 @@ namespace Smarcha
 
         }
         #region callback for launch event
-        private void toolStripMenuItem8_Click(object sender, EventArgs e)
+        private void mnuViewToolbar_Click(object sender, EventArgs e)
         {
             toolStripContainer1.Visible = !toolStripContainer1.Visible;
             this.mnuViewToolbar.Checked = toolStripContainer1.Visible;
         }
 
-        private void statusBarToolStripMenuItem_Click(object sender, EventArgs e)
+        private void mnuViewStatusbar_Click(object sender, EventArgs e)
         {
             statusStrip1.Visible = !statusStrip1.Visible;
             this.mnuViewStatusbar.Checked = statusStrip1.Visible;
         }
 
-        private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
+        private void mnuEditSelectall_Click(object sender, EventArgs e)
         {
             SelectAll();
         }
@@ -1949,7 +1949,7 @@ namespace Smarcha
             picMain.Invalidate();
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void mnuViewProperty_Click(object sender, EventArgs e)
         {
             xPanderPanelList2.Visible = !xPanderPanelList2.Visible;
 
@@ -2099,7 +2099,7 @@ namespace Smarcha
             EditElementPos("x");
         }
 
-        private void txtY_TextChanged_1(object sender, EventArgs e)
+        private void txtY_TextChanged(object sender, EventArgs e)
         {
             EditElementPos("y");
         }
@@ -2427,7 +2427,7 @@ namespace Smarcha
             this.toolStripOp.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
             this.toolStripOp.Name = "toolStripOp";
             this.toolStripOp.Stretch = true;
-            this.toolStripOp.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.toolStrip3_ItemClicked);
+            this.toolStripOp.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.toolStripOp_ItemClicked);
             // 
             // tsbArrow
             // 
@@ -2599,7 +2599,7 @@ namespace Smarcha
             this.mnuHelp});
             resources.ApplyResources(this.mnuMain, "mnuMain");
             this.mnuMain.Name = "mnuMain";
-            this.mnuMain.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.menuStrip1_ItemClicked);
+            this.mnuMain.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.mnuMain_ItemClicked);
             // 
             // mnuFile
             // 
@@ -2648,7 +2648,7 @@ namespace Smarcha
             // 
             this.mnuFileSaveas.Name = "mnuFileSaveas";
             resources.ApplyResources(this.mnuFileSaveas, "mnuFileSaveas");
-            this.mnuFileSaveas.Click += new System.EventHandler(this.saveAsToolStripMenuItem_Click);
+            this.mnuFileSaveas.Click += new System.EventHandler(this.mnuFileSaveas_Click);
             // 
             // toolStripSeparator1
             // 
@@ -2700,7 +2700,7 @@ namespace Smarcha
             // 
             this.mnuEditSelectall.Name = "mnuEditSelectall";
             resources.ApplyResources(this.mnuEditSelectall, "mnuEditSelectall");
-            this.mnuEditSelectall.Click += new System.EventHandler(this.selectAllToolStripMenuItem_Click);
+            this.mnuEditSelectall.Click += new System.EventHandler(this.mnuEditSelectall_Click);
             // 
             // mnuView
             // 
@@ -2717,7 +2717,7 @@ namespace Smarcha
             this.mnuViewToolbar.CheckState = System.Windows.Forms.CheckState.Checked;
             this.mnuViewToolbar.Name = "mnuViewToolbar";
             resources.ApplyResources(this.mnuViewToolbar, "mnuViewToolbar");
-            this.mnuViewToolbar.Click += new System.EventHandler(this.toolStripMenuItem8_Click);
+            this.mnuViewToolbar.Click += new System.EventHandler(this.mnuViewToolbar_Click);
             // 
             // mnuViewProperty
             // 
@@ -2725,7 +2725,7 @@ namespace Smarcha
             this.mnuViewProperty.CheckState = System.Windows.Forms.CheckState.Checked;
             this.mnuViewProperty.Name = "mnuViewProperty";
             resources.ApplyResources(this.mnuViewProperty, "mnuViewProperty");
-            this.mnuViewProperty.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.mnuViewProperty.Click += new System.EventHandler(this.mnuViewProperty_Click);
             // 
             // mnuViewStatusbar
             // 
@@ -2733,7 +2733,7 @@ namespace Smarcha
             this.mnuViewStatusbar.CheckState = System.Windows.Forms.CheckState.Checked;
             this.mnuViewStatusbar.Name = "mnuViewStatusbar";
             resources.ApplyResources(this.mnuViewStatusbar, "mnuViewStatusbar");
-            this.mnuViewStatusbar.Click += new System.EventHandler(this.statusBarToolStripMenuItem_Click);
+            this.mnuViewStatusbar.Click += new System.EventHandler(this.mnuViewStatusbar_Click);
             // 
             // mnuChart
             // 
@@ -2746,7 +2746,7 @@ namespace Smarcha
             // 
             resources.ApplyResources(this.mnuChartProperty, "mnuChartProperty");
             this.mnuChartProperty.Name = "mnuChartProperty";
-            this.mnuChartProperty.Click += new System.EventHandler(this.mnuImageProperty_Click);
+            this.mnuChartProperty.Click += new System.EventHandler(this.mnuChartProperty_Click);
             // 
             // mnuTool
             // 
@@ -2925,7 +2925,7 @@ namespace Smarcha
             // 
             resources.ApplyResources(this.mnuCtxDelete, "mnuCtxDelete");
             this.mnuCtxDelete.Name = "mnuCtxDelete";
-            this.mnuCtxDelete.Click += new System.EventHandler(this.toolStripMenuItem6_Click);
+            this.mnuCtxDelete.Click += new System.EventHandler(this.mnuCtxDelete_Click);
             // 
             // mnuCtxSelectall
             // 
@@ -2942,7 +2942,7 @@ namespace Smarcha
             // 
             this.mnuCtxEdittext.Name = "mnuCtxEdittext";
             resources.ApplyResources(this.mnuCtxEdittext, "mnuCtxEdittext");
-            this.mnuCtxEdittext.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+            this.mnuCtxEdittext.Click += new System.EventHandler(this.mnuCtxEdittext_Click);
             // 
             // toolStripSeparator4
             // 
@@ -2953,13 +2953,13 @@ namespace Smarcha
             // 
             resources.ApplyResources(this.mnuCtxBringtofront, "mnuCtxBringtofront");
             this.mnuCtxBringtofront.Name = "mnuCtxBringtofront";
-            this.mnuCtxBringtofront.Click += new System.EventHandler(this.bringToFrontToolStripMenuItem_Click);
+            this.mnuCtxBringtofront.Click += new System.EventHandler(this.mnuCtxBringtofront_Click);
             // 
             // mnuCtxSendtoback
             // 
             resources.ApplyResources(this.mnuCtxSendtoback, "mnuCtxSendtoback");
             this.mnuCtxSendtoback.Name = "mnuCtxSendtoback";
-            this.mnuCtxSendtoback.Click += new System.EventHandler(this.sendToBackToolStripMenuItem_Click);
+            this.mnuCtxSendtoback.Click += new System.EventHandler(this.mnuCtxSendtoback_Click);
             // 
             // moveUpToolStripMenuItem
             // 
@@ -3051,7 +3051,7 @@ namespace Smarcha
             // 
             resources.ApplyResources(this.txtY, "txtY");
             this.txtY.Name = "txtY";
-            this.txtY.TextChanged += new System.EventHandler(this.txtY_TextChanged_1);
+            this.txtY.TextChanged += new System.EventHandler(this.txtY_TextChanged);
             // 
             // lblElementMain
             // 
@@ -3317,7 +3317,7 @@ namespace Smarcha
             this.Controls.Add(this.mnuMain);
             this.MainMenuStrip = this.mnuMain;
             this.Name = "frmMain";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmMain_Load);
             this.ClientSizeChanged += new System.EventHandler(this.frmMain_ClientSizeChanged);
             this.SizeChanged += new System.EventHandler(this.frmMain_SizeChanged);
             this.toolStripContainer1.ContentPanel.ResumeLayout(false);
