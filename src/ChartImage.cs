@@ -60,7 +60,7 @@ namespace Smarcha
             this.fWidth = _w;
             this.fHeight = _h;
             this.clrBg = Color.White;
-            this.iZCurr = 1000;
+            this.iZCurr = Glb.IDX_Z;
             this.blSaved = true;
         }
         public bool IsEmpty(string _whichone)
@@ -380,7 +380,7 @@ namespace Smarcha
             {
                 foreach (int i in al)
                 {
-                    this.alClipboard.Add((ElementModel)this.alElementShown[i]);
+                    this.alClipboard.Add(this.alElementShown[i]);
                     this.Delete((ElementModel)this.alElementShown[i]);
                 }
             }
@@ -423,7 +423,7 @@ namespace Smarcha
         }
         public void DrawBg(Graphics _g)
         {
-            _g.FillRectangle(new SolidBrush(this.clrBg), new Rectangle(0, 0, Convert.ToInt32(this.fWidth), Convert.ToInt32(this.fHeight)));
+            _g.FillRectangle(new SolidBrush(this.clrBg), new Rectangle(0, 0, this.fWidth, this.fHeight));
         }
         public void Save(string _filename)
         {

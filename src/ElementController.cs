@@ -74,7 +74,7 @@ namespace Smarcha
                 {
                     if (_ele[i].strName == Glb.NAME_RECTANGLE)
                     {
-                        return (ElementRectangle)_ele[i];
+                        return _ele[i];
                     }
                     else
                     {

@@ -68,14 +68,14 @@ namespace Smarcha
 
 		public override void SetRegionText()
 		{
-			// The local pPos hides the field; the box starts midway between handles 1 and 6, level
+			// The box starts midway between handles 1 and 6, level
 			// with handle 7.
-			PointF pPos = new PointF( (this.pPos[1].X + this.pPos[6].X)/2, this.pPos[7].Y );
+			PointF p = new PointF( (this.pPos[1].X + this.pPos[6].X)/2, this.pPos[7].Y );
 
 			// Sizes are halved and rounded to whole pixels by Convert.ToInt32.
 			recText		= new Rectangle( 
-				Convert.ToInt32( pPos.X ), 
-				Convert.ToInt32( pPos.Y), 
+				Convert.ToInt32( p.X ), 
+				Convert.ToInt32( p.Y), 
 				Convert.ToInt32( fWidth/2 ),  
 				Convert.ToInt32( fHeight/2 ));
 		}

@@ -862,11 +862,10 @@ namespace Smarcha
         /// </summary>
         public PointF CalNameStartingPos(PointF _pos, string _str)
         {
-            PointF _Pfstr = new PointF(
+            return new PointF(
                 _pos.X + fWidth / 2 - (_str.Length / 2 * fWidth / 7),
                 _pos.Y
                 );
-            return _Pfstr;
         }
         /// <summary>
         /// Draws the text in recText under the same rotation about the center as the shape, so the
@@ -1015,7 +1014,7 @@ namespace Smarcha
         /// </summary>
         public virtual int PointOnHandler(Point _p)
         {
-            PointF _pf = new PointF((float)_p.X, (float)_p.Y);
+            PointF _pf = new PointF(_p.X, _p.Y);
             PointF _rp = Glb.PRotate(_pf, pPos[8], Convert.ToSingle(-1 * fAngle));
             Point _pt = new Point(Convert.ToInt32(_rp.X), Convert.ToInt32(_rp.Y));
             int _retVal = -1000;

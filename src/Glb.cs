@@ -114,7 +114,7 @@ namespace Smarcha
         public static int ELE_LONG_ON_PANEL = 40;
         public static int ELE_LONG_ON_MAIN = 80;
         public static int ELE_SHORT_ON_MAIN = 60;
-        public static int CHA_DISTANCE_ = 50;
+        public static int CHA_DISTANCE = 50;
         public static int CHA_MARGIN = 10;
         public static int CHA_NAMESIZE = 15;
         /// <summary>
@@ -504,7 +504,7 @@ namespace Smarcha
         /// </summary>
         public static float GetAngle(PointF p1, PointF p2)
         {
-            float xiangxian = 0;
+            float result = 0;
             float angle = 0;
             float dis;
             float xyl;
@@ -523,15 +523,15 @@ namespace Smarcha
             // right of p1, the last branch sets 2π rather than 0, and p2 equal to p1 also gives
             // 2π.
             if (p2.X >= p1.X && p2.Y >= p1.Y)
-                xiangxian = angle;
+                result = angle;
             if (p2.X <= p1.X && p2.Y >= p1.Y)
-                xiangxian = (Convert.ToSingle(Math.PI)) - angle;
+                result = (Convert.ToSingle(Math.PI)) - angle;
             if (p2.X <= p1.X && p2.Y <= p1.Y)
-                xiangxian = Convert.ToSingle(Math.PI) + angle;
+                result = Convert.ToSingle(Math.PI) + angle;
             if (p2.X >= p1.X && p2.Y <= p1.Y)
-                xiangxian = Convert.ToSingle(2 * Math.PI) - angle;
+                result = Convert.ToSingle(2 * Math.PI) - angle;
 
-            return xiangxian;
+            return result;
         }
         
         /// <summary>
@@ -543,11 +543,11 @@ namespace Smarcha
         public static PointF pRotate(PointF baseP, PointF Pos, float angle)
         {
            PointF rPos = new PointF();
-           float osin = (float)Math.Cos(angle);
+           float cos = (float)Math.Cos(angle);
            float sin = (float)Math.Sin(angle);
 
-           rPos.X = Pos.X * osin - Pos.Y * sin + (1 - osin) * baseP.X +baseP.Y * sin;
-           rPos.Y = sin * Pos.X + osin * Pos.Y + (1 - osin) * baseP.Y -sin * baseP.X;
+           rPos.X = Pos.X * cos - Pos.Y * sin + (1 - cos) * baseP.X +baseP.Y * sin;
+           rPos.Y = sin * Pos.X + cos * Pos.Y + (1 - cos) * baseP.Y -sin * baseP.X;
 
            return rPos;
         }

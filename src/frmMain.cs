@@ -576,10 +576,10 @@ namespace Smarcha
 
             int num = r.Next(99);
             num %= Glb.ADNUMBER;
-            string slipedweburl = Glb.URL_HALF_QUERY4AD + num + ".htm";
+            string adurl = Glb.URL_HALF_QUERY4AD + num + ".htm";
 
             // Runs on a worker thread, so the browser is given the address on the UI thread.
-            this.BeginInvoke((MethodInvoker)delegate { webBrowser1.Url = new Uri(slipedweburl, UriKind.Absolute); });
+            this.BeginInvoke((MethodInvoker)delegate { webBrowser1.Url = new Uri(adurl, UriKind.Absolute); });
 
         }
 
@@ -770,7 +770,7 @@ namespace Smarcha
                 return;
             }
 
-            ElementModel element = ecl.GetElementByPositionOnPanel(new PointF((float)e.X, (float)e.Y), emPanel[this.glb_idxcurrpanel]);
+            ElementModel element = ecl.GetElementByPositionOnPanel(new PointF(e.X, e.Y), emPanel[this.glb_idxcurrpanel]);
             if (element != null)
             {
                 SetStatus(Glb.Status.MoveIntoMain);
@@ -1042,7 +1042,7 @@ namespace Smarcha
             {
                 ciImg.DrawBg(e.Graphics);
             }
-            Glb.DrawGrid(10, this.picMain, e.Graphics);
+            Glb.DrawGrid(Glb.GRID_DISTANCE, this.picMain, e.Graphics);
             this.ciImg.ShowAllElement(e.Graphics, true);
             this.ciImg.DrawWatermark(e.Graphics);
             if (this.staPresent == Glb.Status.Selecting)
@@ -1259,7 +1259,7 @@ namespace Smarcha
         #region UML panel footwork operation
         private void xpp2_MouseDown(object sender, MouseEventArgs e)
         {
-            if (e.Y <= (int)xpp2.CaptionHeight + 5)
+            if (e.Y <= xpp2.CaptionHeight + 5)
             {
                 return;
             }
@@ -1268,7 +1268,7 @@ namespace Smarcha
                 return;
             }
 
-            ElementModel element = ecl.GetElementByPositionOnPanel(new PointF((float)e.X, (float)e.Y), emPanel[this.glb_idxcurrpanel]);
+            ElementModel element = ecl.GetElementByPositionOnPanel(new PointF(e.X, e.Y), emPanel[this.glb_idxcurrpanel]);
             if (element != null)
             {
                 this.SetStatus(Glb.Status.MoveIntoMain);
@@ -1509,7 +1509,7 @@ namespace Smarcha
                 return;
             }
 
-            ElementModel element = ecl.GetElementByPositionOnPanel(new PointF((float)e.X, (float)e.Y), emPanel[glb_idxcurrpanel]);
+            ElementModel element = ecl.GetElementByPositionOnPanel(new PointF(e.X, e.Y), emPanel[glb_idxcurrpanel]);
             if (element != null)
             {
                 SetStatus(Glb.Status.MoveIntoMain);
@@ -1586,9 +1586,7 @@ namespace Smarcha
             {
                 if (staPresent == Glb.Status.OpeningChart)
                 {
-                    ChartImage citmp = new ChartImage(3, 4);
-                    citmp = misc.LoadSmcSoap(openFileDialog1.FileName);
-                    ciImg = new ChartImage(citmp);
+                    ciImg = new ChartImage(misc.LoadSmcSoap(openFileDialog1.FileName));
                     strFilepath = openFileDialog1.FileName;
                     strFilename = openFileDialog1.SafeFileName;
 
@@ -1805,9 +1803,8 @@ namespace Smarcha
                 EraseProperty("element");
                 return;
             }
-            string strWidth = Convert.ToString(_ci.fWidth / 1);
-            this.txtImageWidth.Text = strWidth;
-            this.txtImageHeight.Text = Convert.ToString(Convert.ToInt32(_ci.fHeight / 1));
+            this.txtImageWidth.Text = Convert.ToString(_ci.fWidth);
+            this.txtImageHeight.Text = Convert.ToString(_ci.fHeight);
             this.lblImageColor.BackColor = _ci.clrBg;
         }
         public void EraseProperty(string _which)
