@@ -836,7 +836,7 @@ namespace Smarcha
                 eleCurrent = ciImg.FindElementByPosition(pDown);
             }
 
-            if (eleCurrent == null && Convert.ToInt64(staPresent) > Convert.ToInt64(Glb.Status.Rotate))
+            if (eleCurrent == null && staPresent > Glb.Status.Rotate)
             {
                 this.ciImg.UnselectAll();
                 SetStatus(Glb.Status.Selecting);
@@ -954,7 +954,7 @@ namespace Smarcha
                     }
                 }
 
-                if (Convert.ToInt64(staPresent) <= Convert.ToInt64(Glb.Status.Resize11) && e.Button == MouseButtons.Left)
+                if (staPresent <= Glb.Status.Resize11 && e.Button == MouseButtons.Left)
                 {
                     using (Graphics g = picMain.CreateGraphics())
                     {
@@ -962,7 +962,7 @@ namespace Smarcha
                     }
                     ciImg.blSaved = false;
                 }
-                if (Convert.ToInt64(staPresent) == Convert.ToInt64(Glb.Status.Rotate) && e.Button == MouseButtons.Left)
+                if (staPresent == Glb.Status.Rotate && e.Button == MouseButtons.Left)
                 {
                     this.txtRotation.Text = Convert.ToString(eleCurrent.RotateByHandler9_new(e.Location));
                     ciImg.blSaved = false;
@@ -1014,7 +1014,7 @@ namespace Smarcha
                         break;
                 }
             }
-            else if (Convert.ToInt64(staPresent) <= Convert.ToInt64(Glb.Status.Rotate))
+            else if (staPresent <= Glb.Status.Rotate)
             {
                 SetStatus(Glb.Status.Selected);
             }
