@@ -629,6 +629,7 @@ namespace Smarcha
                 picMain.Visible = false;
                 picSpace.Visible = false;
                 picShadow.Visible = false;
+                strFilename = strFilepath = "";
                 SetStatus(Glb.Status.Closed);
             }
             else
@@ -868,7 +869,7 @@ namespace Smarcha
                 }
             }
 
-            if (staPresent == Glb.Status.Selected)
+            if (staPresent == Glb.Status.Selected && this.eleCurrent.blHighlight)
             {
                 glb_resizeindex = this.eleCurrent.PointOnHandler(pDown);
                 if (glb_resizeindex >= 0)

@@ -35,8 +35,13 @@ namespace Smarcha.Tests
         {
             using (frmMain main = Editor.Start())
             {
-                Editor.Drop(main, 0, 2, 100, 100);
+                ElementModel a = Editor.Drop(main, 0, 2, 100, 100);
                 Editor.Drop(main, 0, 3, 250, 100);
+
+                // a click on the middle of an unselected element selects it, not a handle of it
+                Editor.Drag(main, 100, 100, 100, 100);
+                Assert.True(a.blHighlight);
+                Assert.Equal(1, main.ciImg.HowManySelected());
 
                 Editor.Drag(main, 500, 400, 500, 400);
                 Assert.Equal(Glb.Status.Idle, main.staPresent);

@@ -54,6 +54,14 @@ namespace Smarcha.Tests
                 Assert.Equal(file, main.strFilepath);
                 Assert.Equal(2, main.ciImg.alElementShown.Count);
                 Assert.Equal(Glb.Status.Idle, main.staPresent);
+
+                // a chart saved on its way to closing leaves no file name to the next chart
+                Editor.Call(main, "SetStatus", Glb.Status.Closing);
+                Editor.Get<SaveFileDialog>(main, "saveFileDialog1").FileName = file;
+                Editor.Call(main, "saveFileDialog1_FileOk", null, new CancelEventArgs());
+                Assert.Null(main.ciImg);
+                Editor.Click(main, "mnuFileNew");
+                Assert.Equal("", main.strFilepath);
             }
         }
 
